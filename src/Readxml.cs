@@ -1,0 +1,59 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Readxml : MonoBehaviour {
+	private string ID = string.Empty;
+	
+	public Readxml(){
+	}
+	/// <summary>
+	/// Defaults ID to 01 so Start can match a checkpoint.
+	/// </summary>
+	void Awake(){
+		if (!PlayerPrefs.HasKey ("ID")){ 
+			
+			PlayerPrefs.SetString ("ID", "01");
+		}
+		ID = PlayerPrefs.GetString("ID");
+		
+		print(string.Empty + ID);
+		
+	}
+	void Start() {
+			
+			//参数即为要读取的xml文件的路径，为绝对路径  
+		string paths = Application.dataPath + "/StreamingAssets/" +  "points.xml";  
+		ReadPoint rp = new ReadPoint();
+		// Reads points.xml from StreamingAssets with System.IO. ReadAllText throws if the file is
+		// absent.
+		List<CheckPoint> ck = rp.readPoints(System.IO.File.ReadAllText(paths));
+			
+		foreach (CheckPoint c in ck) {
+				
+			// Only the checkpoint whose id equals the stored ID is processed.
+			if(c.id == ID){
+				//生成出生点
+				Vector3 spaw = new Vector3();
+				spaw.x = c.spawn_x;
+				spaw.y = c.spawn_y;
+				spaw.z = c.spawn_z;
+					
+				List<Gold> g = c.list;
+				foreach (Gold gd in g) {
+					Vector3 gold_pos = new Vector3();
+					gold_pos.x = gd.position_x;
+					gold_pos.y = gd.position_y;
+					gold_pos.z = gd.position_z;
+						
+				}
+			}
+		}
+			
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+public class ThirdPersonAnimation : MonoBehaviour {
+	public Transform target;
+	private Hashtable animGroup = new Hashtable();
+	// Use this for initialization
+	void Start () {
+		// Index 2 is the run clip, which plays when speed is above 3.
+		animGroup.Add("RHINOCEROS", new string[]{"walk", "idleBreathe", "run"});
+		animGroup.Add("WEREWOLF", new string[]{"walk", "idle", "run"});
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The controller and animation are fetched every frame. The model name in upper case
+		// selects the clip set.
+		CharacterController cc = GetComponent<CharacterController>();
+		Animation ani = target.GetComponent<Animation>();
+		string[] s = animGroup[ani.name.ToUpper()] as string[];
+		if(cc.velocity.magnitude>0.4){
+			if(cc.velocity.magnitude>3){
+				ani.CrossFade(s[2]);
+			}else{
+				ani.CrossFade(s[0]);
+			}
+		}else{
+			ani.CrossFade(s[1]);
+			ani[s[1]].speed = 1f;
+		}
+	}
+}

@@ -1,0 +1,151 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+
+
+public class jump_guanqia : MonoBehaviour {
+	
+	private List<CheckPoint> ck; 
+
+	public GameObject prefab_gold;
+	public GameObject prefab_car;
+	private string ID = string.Empty;
+	
+	private float m_fScreenWidth = 1024.0f;
+	private float m_fScreenHeight = 768.0f;
+	private float m_fScaleWidth;
+	private float m_fScaleHeight;
+	
+	public int b;
+	
+	public int birthflag = 1;
+	
+	private int coinfull;
+	
+	
+	public GUISkin skin;
+	
+	// Use this for initialization
+	void Start () {
+		
+		// go fills ck. Update spawns the level once ck is non-null and birthflag is 1.
+		StartCoroutine("go");
+		
+		m_fScaleWidth = (float)Screen.width / m_fScreenWidth;
+		m_fScaleHeight = (float)Screen.height / m_fScreenHeight;
+		
+		// On first run the level ID defaults to 01, kept as a two-digit string.
+		if (!PlayerPrefs.HasKey ("ID")){ 
+			
+			PlayerPrefs.SetString ("ID", "01");
+		}
+		ID = PlayerPrefs.GetString("ID");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if (birthflag == 1 && ck!=null) {
+			
+			
+			birthflag = 0;
+			
+			birth();
+		}
+	
+	}
+	
+	IEnumerator go(){
+		
+		// Reads points.xml from the Android APK assets folder through a jar:file URL.
+		string paths = "jar:file://" + Application.dataPath + "!/assets/" +  "points.xml";  
+		WWW www = new WWW(paths);
+		// Polls isDone without yielding, so the file is fully read before ck is set.
+		do {
+		                      
+		                       
+		} while(!www.isDone);
+		
+		ReadPoint rp = new ReadPoint();
+		ck = rp.readPoints(www.text);
+		
+		yield return null; 
+	}
+	
+	private void birth() {
+		
+		// Spawns only checkpoints whose id matches ID. An existing object tagged motor is moved,
+		// otherwise a car is instantiated.
+		foreach (CheckPoint c in ck) {
+			
+			//为ID相同的关卡生成金币、车
+			if(c.id == ID){
+				//生成出生点
+				Vector3 spaw = new Vector3();
+				spaw.x = c.spawn_x;
+				spaw.y = c.spawn_y;
+				spaw.z = c.spawn_z;
+				
+				GameObject go = GameObject.FindWithTag("motor");
+				if(go){
+					go.transform.position = spaw;
+				}else{
+					Instantiate(prefab_car, spaw, Quaternion.identity);
+				}
+				
+				
+				List<Gold> g = c.list;
+				foreach (Gold gd in g) {
+					
+					// coinfull counts the coins spawned for this level, and the level ends when b
+					// equals it.
+					coinfull ++;
+					Vector3 gold_pos = new Vector3();
+					gold_pos.x = gd.position_x;
+					gold_pos.y = gd.position_y;
+					gold_pos.z = gd.position_z;
+					
+					Instantiate(prefab_gold, gold_pos, Quaternion.AngleAxis(90, Vector3.left));
+				}
+			}
+		}
+		
+		
+	}
+	
+	
+
+	
+	void OnGUI() {
+		GUI.skin = skin;
+		
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, 
+			new Vector3(m_fScaleWidth, m_fScaleHeight, 1));
+		
+		GUI.Label(new Rect(750,15,246,75), "level   " + ID,"coin");
+		GUI.Label(new Rect(750,110,246,75), "coin   " + b + "/" + coinfull, "coin"); 
+		
+
+		
+		// coinfull!=0 stops a level with no coins from advancing at b 0. Example: 09 becomes 10
+		// and 03 becomes 04.
+		if(b == coinfull && coinfull!=0){
+			//当收集完成后，执行下列操作
+			//读取ID现值，并ID+1
+			int iid = int.Parse(ID) +1;
+			if (iid<10){
+				ID ="0"+ iid;
+			}else {
+				ID = string.Empty + iid;
+			}
+			PlayerPrefs.SetString("ID", ID);
+			
+			// birthflag 1 makes Update spawn the next level from the same ck.
+			b = 0;
+			coinfull = 0;
+			birthflag = 1;
+		}
+	}
+	
+}
