@@ -26,9 +26,8 @@ public class PaushUI : MonoBehaviour {
 	}
 	
 	void restartButton_OnClick(GameObject go){
-		// Restart reloads the current scene without calling Hide, so timeScale stays at whatever
-		// it was.
 		Application.LoadLevel(Application.loadedLevelName);
+		Hide();
 	}
 	
 	void conButton_OnClick(GameObject go){
