@@ -155,7 +155,9 @@ public class GameTests
 		Do("click Continue");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Null(GameObject.Find("PaushUI"));
-		Do("click Pause", "click Restart", "run 220");
+		Do("click Pause", "click Restart");
+		Assert.Equal(1, Time.timeScale);
+		Do("run 220");
 		Assert.Equal(GameManger.GameState.Gaming, GameManger.inter.gameState);
 		Do("click Pause", "click Menu");
 		Assert.Equal(1, Time.timeScale);
