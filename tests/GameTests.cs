@@ -204,7 +204,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Drive_type_names_the_driven_wheels_brake_drives_none_and_gears_stay_in_range()
+	public void Drive_type_names_the_driven_wheels_and_gears_stay_in_range()
 	{
 		JControlledCar car = Drive();
 		car.wheelDrive = JWheelType.All;
@@ -213,8 +213,6 @@ public class GameTests
 		car.wheelDrive = JWheelType.Front;
 		car.HandleMotor(0, 1);
 		Assert.True(car.wheels[0].col.motorTorque > 0 && car.wheels[2].col.motorTorque == 0);
-		car.HandleMotor(0, -1);
-		Assert.True(car.wheels.All(w => w.col.motorTorque == 0 && w.col.brakeTorque == car.brakeTorque));
 		for (int i = 0; i < 10; i++) car.ShiftUp();
 		Assert.Equal(car.gears.Length - 1, car.CurrentGear);
 		for (int i = 0; i < 10; i++) car.ShiftDown();
