@@ -1,6 +1,8 @@
 // The game's scenes, built as the Unity editor would lay them out: each object with its scripts and
 // the fields set in the Inspector. Placeholders stand for the art and sound.
 using System;
+using System.IO;
+using System.IO.Compression;
 using UnityEngine;
 
 public static class Scenes
@@ -11,6 +13,15 @@ public static class Scenes
 		Engine.Reset();
 		Application.platform = android ? RuntimePlatform.Android : RuntimePlatform.IPhonePlayer;
 		Application.dataPath = AppContext.BaseDirectory.TrimEnd('/');
+		if (android)
+		{
+			// The Android build packs StreamingAssets into the APK's assets/, and dataPath is the APK.
+			string apk = Application.dataPath + "/game.apk";
+			File.Delete(apk);
+			using (ZipArchive zip = ZipFile.Open(apk, ZipArchiveMode.Create))
+				zip.CreateEntryFromFile(Application.dataPath + "/StreamingAssets/points.xml", "assets/points.xml");
+			Application.dataPath = apk;
+		}
 		GameObject gold = Obj("Gold");
 		gold.tag = "gold";
 		gold.AddComponent<Collider>();
@@ -87,6 +98,10 @@ public static class Scenes
 	static void Free()
 	{
 		Terrain terrain = Add<Terrain>("Terrain");
+		// 400 by 400 units over a 101-sample heightmap that rises a unit a sample eastward.
+		terrain.terrainData.size = new Vector3(400, 100, 400);
+		terrain.terrainData.heights = new float[101, 101];
+		for (int i = 0; i < 101 * 101; i++) terrain.terrainData.heights[i / 101, i % 101] = i % 101;
 		GameManger gm = Add<GameManger>("GameManger");
 		gm.levelCon = Levels(gm.gameObject);
 		gm.terrain = terrain;

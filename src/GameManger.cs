@@ -43,7 +43,7 @@ public class GameManger : MonoBehaviour {
 		{
 				Vector3 pos = new Vector3(Random.Range(20, 360), 0, Random.Range(30, 387));
 				// Each coin is placed one unit above the terrain height sampled at its x and z.
-				Vector3 v3 = new Vector3(pos.x, Terrain.activeTerrain.terrainData.GetHeight((int)pos.x, (int)pos.z) + 1, pos.z);
+				Vector3 v3 = new Vector3(pos.x, Terrain.activeTerrain.SampleHeight(pos) + 1, pos.z);
 				Instantiate(gold, v3, Quaternion.identity);
 		}
 	}

@@ -79,16 +79,14 @@ public class JControlledCar : JCar {
 	void FixedUpdate () {
 		if(GameManger.inter.gameState == GameManger.GameState.Gaming){
 		// N_shift 1 shifts up out of gear 0, N_shift 0 shifts down to gear 1, and N_shift 2 holds
-		// the brake. Because this runs every physics step, it overrides brake values set by
-		// ClickBrake.
+		// the brake, as does the brake button while ClickBrake keeps brake set.
 		if(N_shift == 1 && CurrentGear==0){
 				ShiftUp();
 			}
 			if(N_shift == 0 && CurrentGear==1){ 
 				ShiftDown();
 			}
-			if(N_shift == 2)brake =true;
-			else brake = false;
+			bool braking = N_shift == 2 || brake;
 		// Inside FixedUpdate, Time.deltaTime is the fixed step. Full deflection with a 0.02 s step
 		// gives 0.6.
 		steer = JoystickTouch.horizontal*30f *Time.deltaTime; 
@@ -114,7 +112,7 @@ public class JControlledCar : JCar {
 		
 		// The brake replaces the throttle with -1 after the clamp, so HandleMotor receives a value
 		// outside 0..1.2.
-		if(brake){
+		if(braking){
 			accel = -1f;
 		}
 		

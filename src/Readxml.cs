@@ -25,8 +25,16 @@ public class Readxml : MonoBehaviour {
 		string paths = Application.dataPath + "/StreamingAssets/" +  "points.xml";  
 		ReadPoint rp = new ReadPoint();
 		// Reads points.xml from StreamingAssets with System.IO. ReadAllText throws if the file is
-		// absent.
-		List<CheckPoint> ck = rp.readPoints(System.IO.File.ReadAllText(paths));
+		// absent. On Android StreamingAssets sit inside the APK, so WWW reads it there, as
+		// jump_guanqia does.
+		string text;
+		if(Application.platform == RuntimePlatform.Android){
+			WWW www = new WWW("jar:file://" + Application.dataPath + "!/assets/" +  "points.xml");
+			while(!www.isDone){}
+			text = www.text;
+		}else
+			text = System.IO.File.ReadAllText(paths);
+		List<CheckPoint> ck = rp.readPoints(text);
 			
 		foreach (CheckPoint c in ck) {
 				

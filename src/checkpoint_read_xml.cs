@@ -30,8 +30,8 @@ internal class ReadPoint {
 	}
 	
     /// <summary>
-    /// path holds XML text, which LoadXml parses directly. A null or empty argument uses the
-    /// fallback string instead.
+    /// path holds XML text, which LoadXml parses directly. A null or empty argument reads the
+    /// fallback file instead.
     /// </summary>
     public List<CheckPoint> readPoints(string path)
     {
@@ -39,6 +39,8 @@ internal class ReadPoint {
         string filepath = "E:\\\\points.xml";   
         if (path != string.Empty && path != null)  
             filepath = path;  
+        else
+            filepath = System.IO.File.ReadAllText(filepath);
         XmlDocument doc = new XmlDocument();  
         // With no resolver, external DTDs and entities are not loaded.
         doc.XmlResolver = null;

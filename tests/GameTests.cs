@@ -104,6 +104,8 @@ public class GameTests
 		Do("click New Game", "click Level_1", "run 1");
 		// 50 coins of the round and the three of checkpoint level 01.
 		Assert.Equal(53, Engine.objects.Count(g => g.tag == "gold"));
+		// The round's coins stand a unit above the terrain, which rises a unit every 4 eastward.
+		Assert.All(Engine.objects.Where(g => g.tag == "gold").Take(50), g => Assert.InRange(g.transform.position.y - 1 - g.transform.position.x / 4, -0.5f, 0.5f));
 		Assert.Equal("4", Find<UILabel>("time").text);
 		Do("run 220", "hit benchi Gold(Clone)", "hit benchi Gold(Clone)", "hit benchi Gold(Clone)");
 		Assert.Equal("3/3", Find<UILabel>("gold").text);
@@ -182,8 +184,9 @@ public class GameTests
 		Do("key page down", "key t");
 		Assert.Equal(1, car.CurrentGear);
 		Assert.Equal(JWheelType.Front, car.wheelDrive);
-		Do("press Brake");
+		Do("press Brake", "run 1");
 		Assert.True(GameObject.Find("chedeng1_liang") && car.Quad1_glow.renderer.enabled && !GameObject.Find("chedeng1_mie"));
+		Assert.True(car.wheels.All(w => w.col.brakeTorque == car.brakeTorque && w.col.motorTorque == 0));
 		Do("release Brake", "click P");
 		Assert.True(!GameObject.Find("chedeng1_liang") && GameObject.Find("chedeng1_mie"));
 		Assert.True(car.wheels.All(w => w.col.brakeTorque == car.brakeTorque && w.col.motorTorque == 0));
@@ -263,10 +266,12 @@ public class GameTests
 		Assert.Equal("idle", Find<Animation>("WEREWOLF").clip);
 	}
 
-	[Fact]
-	public void Checkpoint_level_places_car_and_coins_and_taking_all_moves_on_to_the_next()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void Checkpoint_level_places_car_and_coins_and_taking_all_moves_on_to_the_next(bool android)
 	{
-		Boot();
+		Boot(android);
 		Do("load free", "run 2");
 		Assert.Equal("(100.0, 2.0, 100.0)", Find<Transform>("benchi").position.ToString());
 		Assert.True(Drawn("label level   01") && Drawn("label coin   0/3"));
