@@ -123,8 +123,8 @@ public class JControlledCar : JCar {
 	/// Glow quads start hidden. ClickBrake shows and hides them.
 	/// </summary>
 	void Awake(){
-		m_fScaleWidth = (float)Screen.width / m_fScreenWidth;
-		m_fScaleHeight = (float)Screen.height / m_fScreenHeight;
+		m_fScaleWidth = Screen.width / m_fScreenWidth;
+		m_fScaleHeight = Screen.height / m_fScreenHeight;
 		
 		brake = falg = false;
 		Quad1_glow.renderer.enabled = false;

@@ -21,8 +21,8 @@ public class JFlipBack : MonoBehaviour {
 	void Start () {
 	
 		// These are scale factors against a 1024x768 layout.
-		m_fScaleWidth = (float)Screen.width / m_fScreenWidth;
-		m_fScaleHeight = (float)Screen.height / m_fScreenHeight;
+		m_fScaleWidth = Screen.width / m_fScreenWidth;
+		m_fScaleHeight = Screen.height / m_fScreenHeight;
 
 		// Starts with came_1 and all its children active and came_2 inactive.
 		came_2.SetActiveRecursively(false);

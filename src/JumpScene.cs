@@ -19,14 +19,14 @@ public class JumpScene : MonoBehaviour {
 		// The load starts here. OnGUI draws nothing while asyncOperation is still null.
 		StartCoroutine("loadScene", SceneName);
 		
-		m_fScaleWidth = (float)Screen.width / m_fScreenWidth;
-		m_fScaleHeight = (float)Screen.height / m_fScreenHeight;
+		m_fScaleWidth = Screen.width / m_fScreenWidth;
+		m_fScaleHeight = Screen.height / m_fScreenHeight;
 	}
 	
 	void OnGUI(){
 		
 		// Maps 1024x768 layout coordinates onto the actual screen.
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, 
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, 
 			new Vector3(m_fScaleWidth, m_fScaleHeight, 1));
 		
 		if (asyncOperation != null && !asyncOperation.isDone) {

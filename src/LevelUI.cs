@@ -25,7 +25,7 @@ public class LevelUI : MonoBehaviour {
 		}else{ //未通关
 			date.SetActive(false);
 			background.spriteName = "guangkakuan_Lock";
-			levelLabel.transform.localPosition = new Vector3(0, 0, 0);
+			levelLabel.transform.localPosition = Vector3.zero;
 		}
 	}
 	

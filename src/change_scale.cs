@@ -6,15 +6,15 @@ public class change_scale : MonoBehaviour {
 	private float m_fScaleWidth;
 	private float m_fScaleHeight;
 	void Awake () {
-		m_fScaleWidth = (float)Screen.width / m_fScreenWidth;
-		m_fScaleHeight = (float)Screen.height / m_fScreenHeight;
+		m_fScaleWidth = Screen.width / m_fScreenWidth;
+		m_fScaleHeight = Screen.height / m_fScreenHeight;
 	}
 	
 	/// <summary>
 	/// Scales 1024x768 layout coordinates to the screen; on 2048x1536 both factors are 2.
 	/// </summary>
 	void OnGUI(){
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, 
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, 
 			new Vector3(m_fScaleWidth, m_fScaleHeight, 1));
 	}
 }

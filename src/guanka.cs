@@ -49,7 +49,7 @@ public class guanka : MonoBehaviour
 		GUI.skin = skin;
         // Stretches the 1024x768 layout to the real screen; width and height scale separately, so
         // other aspect ratios distort the buttons.
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity,new Vector3(m_fScaleWidth, m_fScaleHeight, 1));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity,new Vector3(m_fScaleWidth, m_fScaleHeight, 1));
 		if (a==0) {
 						GUI.BeginGroup (new Rect (0, 0, 1024, 768));
 						// Grid of 15: columns 170 apart from x=100, rows 200 apart from y=100, so

@@ -32,8 +32,8 @@ public class jump_guanqia : MonoBehaviour {
 		// go fills ck. Update spawns the level once ck is non-null and birthflag is 1.
 		StartCoroutine("go");
 		
-		m_fScaleWidth = (float)Screen.width / m_fScreenWidth;
-		m_fScaleHeight = (float)Screen.height / m_fScreenHeight;
+		m_fScaleWidth = Screen.width / m_fScreenWidth;
+		m_fScaleHeight = Screen.height / m_fScreenHeight;
 		
 		// On first run the level ID defaults to 01, kept as a two-digit string.
 		if (!PlayerPrefs.HasKey ("ID")){ 
@@ -120,7 +120,7 @@ public class jump_guanqia : MonoBehaviour {
 	void OnGUI() {
 		GUI.skin = skin;
 		
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, 
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, 
 			new Vector3(m_fScaleWidth, m_fScaleHeight, 1));
 		
 		GUI.Label(new Rect(750,15,246,75), "level   " + ID,"coin");
