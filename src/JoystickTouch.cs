@@ -10,11 +10,11 @@ public class JoystickTouch : MonoBehaviour {
 	private Transform myTransform;
 	private Vector3 startPos;
 	private Vector2 touchPos;
-	private GameObject fp;
+	private GameObject controller;
 	
 	void Awake()
 	{
-		fp=GameObject.Find("3rd Person Controller");
+		controller=GameObject.Find("3rd Person Controller");
 	}
 	
 	void Start () {
@@ -35,29 +35,27 @@ public class JoystickTouch : MonoBehaviour {
 			horizontal = 0f;
 			// On release the knob goes back to its start position and zero input is sent to the
 			// controller.
-			fp.SendMessage("ChangeVH", new object[] { vertical, horizontal });
+			controller.SendMessage("ChangeVH", new object[] { vertical, horizontal });
 		}
 	}
 	
 	void OnDrag(Vector2 delta){
 		touchPos += delta;
-		myTransform.localPosition = RestartPos();
+		myTransform.localPosition = KnobPos();
 	}
 	
-	Vector3 RestartPos(){
-		Vector2 temp = touchPos - Vector2.zero;
-		Vector2 touchPos_temp = touchPos;
+	Vector3 KnobPos(){
+		Vector2 pos = touchPos;
 		// Only the knob's visual position is clamped to the touchDir radius.
-		if(temp.magnitude >= touchDir){
-			Vector2 dir = temp.normalized * touchDir;
-			touchPos_temp = dir;
+		if(touchPos.magnitude >= touchDir){
+			pos = touchPos.normalized * touchDir;
 		}
 		// The axes come from the unclamped drag, so they can go past 1. A drag of 100 with
 		// touchDir 50 gives 2.
 		horizontal = touchPos.x / touchDir;
 		vertical = touchPos.y / touchDir;
-		fp.SendMessage("ChangeVH", new object[] { vertical, horizontal });
-		return new Vector3(touchPos_temp.x, touchPos_temp.y, 0);
+		controller.SendMessage("ChangeVH", new object[] { vertical, horizontal });
+		return new Vector3(pos.x, pos.y, 0);
 	}
 	
 }

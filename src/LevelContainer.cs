@@ -18,9 +18,9 @@ public class LevelContainer : MonoBehaviour {
 			levels.Add(lev);
 	}
 	
-	public void RemoveLevelAt(int inex){
-		if(inex < levels.Count)
-			levels.RemoveAt(inex);
+	public void RemoveLevelAt(int index){
+		if(index < levels.Count)
+			levels.RemoveAt(index);
 	}
 	
 	public void RemoveLevel(GameLevel lev){
@@ -31,9 +31,9 @@ public class LevelContainer : MonoBehaviour {
 	/// <summary>
 	/// An index past the end returns null. A negative index is not checked.
 	/// </summary>
-	public GameLevel GetLevel(int inex){
-		if(inex < levels.Count){
-			return levels[inex];
+	public GameLevel GetLevel(int index){
+		if(index < levels.Count){
+			return levels[index];
 		}
 		return null;
 	}

@@ -23,18 +23,19 @@ public class PlayerAnimation : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Vector3 vel = playerRig.velocity;
-		// The model name in upper case is the lookup key, so a name with no entry leaves s null.
-		string[] s = animGroup[player.name.ToUpper()] as string[];
+		// The model name in upper case is the lookup key, so a name with no entry leaves clips
+		// null.
+		string[] clips = animGroup[player.name.ToUpper()] as string[];
 		if(vel.magnitude>0.4f){
-			player.CrossFade(s[0]);
+			player.CrossFade(clips[0]);
 			// Walk playback speed scales with velocity, capped at 1.6. At speed 4 it plays at 1.2.
-			float f = vel.magnitude*0.3f;
-			if(f>1.6f)
-				f = 1.6f;
-			player[s[0]].speed = f;
+			float speed = vel.magnitude*0.3f;
+			if(speed>1.6f)
+				speed = 1.6f;
+			player[clips[0]].speed = speed;
 		}else{
-			player.CrossFade(s[1]);
-			player[s[1]].speed = 1f;
+			player.CrossFade(clips[1]);
+			player[clips[1]].speed = 1f;
 		}
 	}
 }

@@ -16,14 +16,14 @@ public class Readxml : MonoBehaviour {
 		}
 		ID = PlayerPrefs.GetString("ID");
 		
-		print(string.Empty + ID);
+		print(ID);
 		
 	}
 	void Start() {
 			
 			//参数即为要读取的xml文件的路径，为绝对路径  
-		string paths = Application.dataPath + "/StreamingAssets/" +  "points.xml";  
-		ReadPoint rp = new ReadPoint();
+		string path = Application.dataPath + "/StreamingAssets/" +  "points.xml";  
+		ReadPoint reader = new ReadPoint();
 		// Reads points.xml from StreamingAssets with System.IO. ReadAllText throws if the file is
 		// absent. On Android StreamingAssets sit inside the APK, so WWW reads it there, as
 		// jump_guanqia does.
@@ -33,25 +33,24 @@ public class Readxml : MonoBehaviour {
 			while(!www.isDone){}
 			text = www.text;
 		}else
-			text = System.IO.File.ReadAllText(paths);
-		List<CheckPoint> ck = rp.readPoints(text);
+			text = System.IO.File.ReadAllText(path);
+		List<CheckPoint> checkPoints = reader.readPoints(text);
 			
-		foreach (CheckPoint c in ck) {
+		foreach (CheckPoint c in checkPoints) {
 				
 			// Only the checkpoint whose id equals the stored ID is processed.
 			if(c.id == ID){
 				//生成出生点
-				Vector3 spaw = new Vector3();
-				spaw.x = c.spawn_x;
-				spaw.y = c.spawn_y;
-				spaw.z = c.spawn_z;
+				Vector3 spawn = new Vector3();
+				spawn.x = c.spawn_x;
+				spawn.y = c.spawn_y;
+				spawn.z = c.spawn_z;
 					
-				List<Gold> g = c.list;
-				foreach (Gold gd in g) {
+				foreach (Gold gold in c.list) {
 					Vector3 gold_pos = new Vector3();
-					gold_pos.x = gd.position_x;
-					gold_pos.y = gd.position_y;
-					gold_pos.z = gd.position_z;
+					gold_pos.x = gold.position_x;
+					gold_pos.y = gold.position_y;
+					gold_pos.z = gold.position_z;
 						
 				}
 			}

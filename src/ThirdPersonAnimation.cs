@@ -17,16 +17,16 @@ public class ThirdPersonAnimation : MonoBehaviour {
 		// selects the clip set.
 		CharacterController cc = GetComponent<CharacterController>();
 		Animation ani = target.GetComponent<Animation>();
-		string[] s = animGroup[ani.name.ToUpper()] as string[];
+		string[] clips = animGroup[ani.name.ToUpper()] as string[];
 		if(cc.velocity.magnitude>0.4){
 			if(cc.velocity.magnitude>3){
-				ani.CrossFade(s[2]);
+				ani.CrossFade(clips[2]);
 			}else{
-				ani.CrossFade(s[0]);
+				ani.CrossFade(clips[0]);
 			}
 		}else{
-			ani.CrossFade(s[1]);
-			ani[s[1]].speed = 1f;
+			ani.CrossFade(clips[1]);
+			ani[clips[1]].speed = 1f;
 		}
 	}
 }

@@ -30,39 +30,39 @@ internal class ReadPoint {
 	}
 	
     /// <summary>
-    /// path holds XML text, which LoadXml parses directly. A null or empty argument reads the
+    /// xml holds XML text, which LoadXml parses directly. A null or empty argument reads the
     /// fallback file instead.
     /// </summary>
-    public List<CheckPoint> readPoints(string path)
+    public List<CheckPoint> readPoints(string xml)
     {
 		
-        string filepath = "E:\\\\points.xml";   
-        if (path != string.Empty && path != null)  
-            filepath = path;  
+        string text = "E:\\\\points.xml";   
+        if (xml != string.Empty && xml != null)  
+            text = xml;  
         else
-            filepath = System.IO.File.ReadAllText(filepath);
+            text = System.IO.File.ReadAllText(text);
         XmlDocument doc = new XmlDocument();  
         // With no resolver, external DTDs and entities are not loaded.
         doc.XmlResolver = null;
-        doc.LoadXml(filepath);  
+        doc.LoadXml(text);  
 		//XML文档中元素可作为XmlNode的子类，因此即为XmlNode 
         List<CheckPoint> ckList = new List<CheckPoint>();  
         // The root must be CheckPoints with CheckPoint children, otherwise the result is empty.
         XmlNodeList nodes = doc.SelectNodes("/CheckPoints");
         if (nodes != null)
         {
-			foreach (XmlNode onenode in nodes) {
-                XmlNodeList childnodes = onenode.SelectNodes("CheckPoint");
+			foreach (XmlNode root in nodes) {
+                XmlNodeList childnodes = root.SelectNodes("CheckPoint");
                 //得到一个checkpoint中的所有节点列表           
-                foreach (XmlNode childs in childnodes)
+                foreach (XmlNode child in childnodes)
                 {
 
                     CheckPoint ck = new CheckPoint();
-                    ck.id = ((XmlElement)childs).GetAttribute("ID");
+                    ck.id = ((XmlElement)child).GetAttribute("ID");
 
-                    ck.name = ((XmlElement)childs).GetAttribute("Name");
+                    ck.name = ((XmlElement)child).GetAttribute("Name");
 
-                    XmlNodeList nodelist = childs.ChildNodes;
+                    XmlNodeList nodelist = child.ChildNodes;
 
 
                     List<Gold> ck_list_golds = new List<Gold>();

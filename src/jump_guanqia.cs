@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 public class jump_guanqia : MonoBehaviour {
 	
-	private List<CheckPoint> ck; 
+	private List<CheckPoint> checkPoints; 
 
 	public GameObject prefab_gold;
 	public GameObject prefab_car;
@@ -29,7 +29,8 @@ public class jump_guanqia : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// go fills ck. Update spawns the level once ck is non-null and birthflag is 1.
+		// go fills checkPoints. Update spawns the level once checkPoints is non-null and birthflag
+		// is 1.
 		StartCoroutine("go");
 		
 		m_fScaleWidth = Screen.width / m_fScreenWidth;
@@ -46,7 +47,7 @@ public class jump_guanqia : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if (birthflag == 1 && ck!=null) {
+		if (birthflag == 1 && checkPoints!=null) {
 			
 			
 			birthflag = 0;
@@ -59,16 +60,16 @@ public class jump_guanqia : MonoBehaviour {
 	IEnumerator go(){
 		
 		// Reads points.xml from the Android APK assets folder through a jar:file URL.
-		string paths = "jar:file://" + Application.dataPath + "!/assets/" +  "points.xml";  
-		WWW www = new WWW(paths);
-		// Polls isDone without yielding, so the file is fully read before ck is set.
+		string path = "jar:file://" + Application.dataPath + "!/assets/" +  "points.xml";  
+		WWW www = new WWW(path);
+		// Polls isDone without yielding, so the file is fully read before checkPoints is set.
 		do {
 		                      
 		                       
 		} while(!www.isDone);
 		
-		ReadPoint rp = new ReadPoint();
-		ck = rp.readPoints(www.text);
+		ReadPoint reader = new ReadPoint();
+		checkPoints = reader.readPoints(www.text);
 		
 		yield return null; 
 	}
@@ -77,34 +78,33 @@ public class jump_guanqia : MonoBehaviour {
 		
 		// Spawns only checkpoints whose id matches ID. An existing object tagged motor is moved,
 		// otherwise a car is instantiated.
-		foreach (CheckPoint c in ck) {
+		foreach (CheckPoint c in checkPoints) {
 			
 			//为ID相同的关卡生成金币、车
 			if(c.id == ID){
 				//生成出生点
-				Vector3 spaw = new Vector3();
-				spaw.x = c.spawn_x;
-				spaw.y = c.spawn_y;
-				spaw.z = c.spawn_z;
+				Vector3 spawn = new Vector3();
+				spawn.x = c.spawn_x;
+				spawn.y = c.spawn_y;
+				spawn.z = c.spawn_z;
 				
 				GameObject go = GameObject.FindWithTag("motor");
 				if(go){
-					go.transform.position = spaw;
+					go.transform.position = spawn;
 				}else{
-					Instantiate(prefab_car, spaw, Quaternion.identity);
+					Instantiate(prefab_car, spawn, Quaternion.identity);
 				}
 				
 				
-				List<Gold> g = c.list;
-				foreach (Gold gd in g) {
+				foreach (Gold gold in c.list) {
 					
 					// coinfull counts the coins spawned for this level, and the level ends when b
 					// equals it.
 					coinfull ++;
 					Vector3 gold_pos = new Vector3();
-					gold_pos.x = gd.position_x;
-					gold_pos.y = gd.position_y;
-					gold_pos.z = gd.position_z;
+					gold_pos.x = gold.position_x;
+					gold_pos.y = gold.position_y;
+					gold_pos.z = gold.position_z;
 					
 					Instantiate(prefab_gold, gold_pos, Quaternion.AngleAxis(90, Vector3.left));
 				}
@@ -133,15 +133,15 @@ public class jump_guanqia : MonoBehaviour {
 		if(b == coinfull && coinfull!=0){
 			//当收集完成后，执行下列操作
 			//读取ID现值，并ID+1
-			int iid = int.Parse(ID) +1;
-			if (iid<10){
-				ID ="0"+ iid;
+			int nextID = int.Parse(ID) +1;
+			if (nextID<10){
+				ID ="0"+ nextID;
 			}else {
-				ID = string.Empty + iid;
+				ID = nextID.ToString();
 			}
 			PlayerPrefs.SetString("ID", ID);
 			
-			// birthflag 1 makes Update spawn the next level from the same ck.
+			// birthflag 1 makes Update spawn the next level from the same checkPoints.
 			b = 0;
 			coinfull = 0;
 			birthflag = 1;
