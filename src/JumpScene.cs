@@ -34,7 +34,7 @@ public class JumpScene : MonoBehaviour {
 			GUI.DrawTexture(new Rect(120,341,786*asyncOperation.progress*2,38),loading_bar);
 		
 			// Drawn after the bar so this texture sits on top of it.
-			GUI.DrawTexture(new Rect(0,0,1024,768),loading_top);
+			GUI.DrawTexture(new Rect(0,0,m_fScreenWidth,m_fScreenHeight),loading_top);
 		}
 	}
 	

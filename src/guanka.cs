@@ -51,7 +51,7 @@ public class guanka : MonoBehaviour
         // other aspect ratios distort the buttons.
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity,new Vector3(m_fScaleWidth, m_fScaleHeight, 1));
 		if (a==0) {
-						GUI.BeginGroup (new Rect (0, 0, 1024, 768));
+						GUI.BeginGroup (new Rect (0, 0, m_fScreenWidth, m_fScreenHeight));
 						// Grid of 15: columns 170 apart from x=100, rows 200 apart from y=100, so
 						// page a starts at level a*15+1.
 						GUI.Button (new Rect (100, 100, 150, 150), "01", "guan");
@@ -83,7 +83,7 @@ public class guanka : MonoBehaviour
 
 		// Plain ifs, so a page change made above is drawn in this same pass.
 		if (a==1) {
-			GUI.BeginGroup (new Rect (0, 0, 1024, 768));
+			GUI.BeginGroup (new Rect (0, 0, m_fScreenWidth, m_fScreenHeight));
 			GUI.Button (new Rect (100, 100, 150, 150), "16", "guan");
 			GUI.Button (new Rect (270, 100, 150, 150), "17", "guan");
 			GUI.Button (new Rect (440, 100, 150, 150), "18", "guan");
@@ -109,7 +109,7 @@ public class guanka : MonoBehaviour
 		}
 		
 		if (a==2) {
-			GUI.BeginGroup (new Rect (0, 0, 1024, 768));
+			GUI.BeginGroup (new Rect (0, 0, m_fScreenWidth, m_fScreenHeight));
 			GUI.Button (new Rect (100, 100, 150, 150), "31", "guan");
 			GUI.Button (new Rect (270, 100, 150, 150), "32", "guan");
 			GUI.Button (new Rect (440, 100, 150, 150), "33", "guan");
@@ -137,7 +137,7 @@ public class guanka : MonoBehaviour
 
 		// Last page: only levels 46 to 50 and no right arrow, so a stays at most 3.
 		if (a==3) {
-			GUI.BeginGroup (new Rect (0, 0, 1024, 768));
+			GUI.BeginGroup (new Rect (0, 0, m_fScreenWidth, m_fScreenHeight));
 			GUI.Button (new Rect (100, 100, 150, 150), "46", "guan");
 			GUI.Button (new Rect (270, 100, 150, 150), "47", "guan");
 			GUI.Button (new Rect (440, 100, 150, 150), "48", "guan");
